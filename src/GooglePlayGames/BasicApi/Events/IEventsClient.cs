@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+
+namespace GooglePlayGames.BasicApi.Events {
+    public interface IEventsClient {
+
+        void FetchAllEvents(DataSource source, Action<ResponseStatus, List<IEvent>> callback);
+
+
+        void FetchEvent(DataSource source, string eventId, Action<ResponseStatus, IEvent> callback);
+
+
+        /// <summary>
+        /// The step count is unsigned, so IncrementEvent can only raise an event's count.
+        /// </summary>
+        void IncrementEvent(string eventId, uint stepsToIncrement);
+    }
+}

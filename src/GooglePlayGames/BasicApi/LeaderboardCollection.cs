@@ -1,0 +1,14 @@
+namespace GooglePlayGames.BasicApi
+{
+    /// <summary>
+    /// Values start at 1, so default(LeaderboardCollection) is not a named member.
+    /// </summary>
+    public enum LeaderboardCollection
+    {
+
+        Public = 1,
+
+        Social = 2
+    };
+
+}

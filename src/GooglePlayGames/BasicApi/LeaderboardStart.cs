@@ -1,0 +1,13 @@
+namespace GooglePlayGames.BasicApi
+{
+    /// <summary>
+    /// Values start at 1, so default(LeaderboardStart) is not a named member.
+    /// </summary>
+    public enum LeaderboardStart
+    {
+
+        TopScores = 1,
+
+        PlayerCentered = 2
+    };
+}

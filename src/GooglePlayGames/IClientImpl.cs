@@ -1,0 +1,18 @@
+#if (UNITY_ANDROID && !UNITY_EDITOR)
+using System;
+using GooglePlayGames.BasicApi;
+using GooglePlayGames.Native.PInvoke;
+
+namespace GooglePlayGames
+{
+    internal interface IClientImpl
+    {
+        TokenClient CreateTokenClient(string playerId, bool reset);
+
+        void GetPlayerStats(IntPtr apiClientPtr,
+            Action<CommonStatusCodes, PlayerStats> callback);
+
+        PlatformConfiguration CreatePlatformConfiguration();
+    }
+}
+#endif
