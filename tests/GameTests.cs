@@ -23,7 +23,7 @@ public class GameTests
 
     void Restart()
     {
-        PlayerPrefs.file = PlayerPrefs.file;
+        PlayerPrefs.file = PlayerPrefs.file; // read anew, as at a new start
         Console.SetOut(output);
         Game.Build();
         Engine.Frame();
