@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: objects, components and their messages, written from how the
+// Stand-in for the Unity engine: objects and components, written from how the
 // game's scripts call them.
 using System;
 using System.Collections.Generic;
@@ -20,7 +20,7 @@ namespace UnityEngine
         /// <summary>Clones the original's whole object, every component with its field values.</summary>
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
+            GameObject source = original as GameObject ?? (original as Component).gameObject;
             var clone = new GameObject(source.name + "(Clone)");
             clone.components.Clear();
             foreach (Component component in source.components)
