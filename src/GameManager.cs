@@ -232,7 +232,7 @@ public class GameManager : MonoBehaviour
 	{
 		PlayerPrefs.SetInt ("highsccore", hiscore);
 		PlayerPrefs.Save ();
-		Social.ReportScore (hiscore, "LEADERBOARD_HIGH_SCORE_ID", (bool success) => {
+		Social.ReportScore (hiscore, Bo_Bo_.leaderboard_score, (bool success) => {
 			if (success) {
 				Debug.Log("success");
 			}

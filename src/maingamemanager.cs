@@ -44,7 +44,10 @@ public class maingamemanager : MonoBehaviour
         // done.
         if (GameManagerscript.gamestart)
         {
-            initialgame();
+            // A Start pressed on the frame level 20 is cleared arrives at level 21, which has no
+            // circles to spawn.
+            if (gamelevel <= everystagecirclenumber.Length)
+                initialgame();
             GameManagerscript.gamestart = false;
         }
         // The level ends on exact equality, so each circle must add to destroycircle only once.

@@ -219,7 +219,10 @@ public class GameTests
     {
         levels.gamelevel = 20;
         levels.destroycircle = levels.circlenumber;
+        // A touch on the frame the last circle is counted still meets the Start button drawn for level 20.
+        Press("Start Level");
         Wait(2);
+        Assert.Empty(Circles);
         Assert.Equal(21, levels.gamelevel);
         Assert.Single(Shown("High Score : 0"));
         Assert.Single(Shown("Your Score : 0"));
@@ -235,7 +238,7 @@ public class GameTests
         Tap(Circles.Single());
         Wait(1);
         Assert.Contains("highsccore=10", File.ReadAllText(PlayerPrefs.file));
-        Assert.Equal(10, PlayGames.leaderboards["LEADERBOARD_HIGH_SCORE_ID"]);
+        Assert.Equal(10, PlayGames.leaderboards[Bo_Bo_.leaderboard_score]);
         Assert.Equal(new[] { 10, 2, 1, 0.5, 0.33333 }, new[] { Bo_Bo_.achievement_over_100, Bo_Bo_.achievement_over_500,
             Bo_Bo_.achievement_over_1000, Bo_Bo_.achievement_over_2000, Bo_Bo_.achievement_over_3000 }.Select(id => Math.Round(PlayGames.achievements[id], 5)));
         Restart();
@@ -253,7 +256,7 @@ public class GameTests
         Wait(250);
         Press("Leader Board");
         Press("Achievements");
-        Assert.Contains("LEADERBOARD_HIGH_SCORE_ID: best 10", output.ToString());
+        Assert.Contains(Bo_Bo_.leaderboard_score + ": best 10", output.ToString());
         Assert.Contains("ACHIEVEMENT_OVER_100_ID: 10%", output.ToString());
     }
 }
