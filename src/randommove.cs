@@ -7,10 +7,10 @@ using UnityEngine;
 public class randommove : MonoBehaviour
 {
 	public GameObject GameManager;
-	GameManager cameraactive;
+	GameManager GameManagerscript;
 	public GameObject deadCircle;
 	public GameObject Maingamemanager;
-	maingamemanager getcirclenumber;
+	maingamemanager mainmanagerscript;
 	Transform otherposition;
 	float distance;
 	public bool attacck;
@@ -24,7 +24,7 @@ public class randommove : MonoBehaviour
 	bool addscore = true;	
 	bool circleout = false;
     float destroytime = 2.0f;
-    int dricetion;
+    int direction;
     SpriteRenderer colorrender;
     public AudioClip m_ripple;
     AudioSource m_audio;
@@ -37,34 +37,34 @@ public class randommove : MonoBehaviour
         colorrender.color = new Color(Random.Range(0, 100) / 100.0f, Random.Range(0, 100) / 100.0f, 
             Random.Range(0, 100) / 100.0f, 1.0f);
         // Each case picks one quadrant and stays at least 30 degrees from the axes.
-        dricetion = Random.Range(0, 4);
-        if (dricetion == 0)
+        direction = Random.Range(0, 4);
+        if (direction == 0)
         {
             angle = Random.Range(30, 60);
         }
-        else if (dricetion == 1)
+        else if (direction == 1)
         {
             angle = Random.Range(120, 150);
         }
-        else if (dricetion == 2)
+        else if (direction == 2)
         {
             angle = Random.Range(210, 240);
         }
-        else if (dricetion == 3)
+        else if (direction == 3)
         {
             angle = Random.Range(300, 330);
         }
         GameManager = GameObject.Find("Main Camera");
-        cameraactive = GameManager.GetComponent<GameManager>();
+        GameManagerscript = GameManager.GetComponent<GameManager>();
 		Maingamemanager = GameObject.Find ("gamemanager");
-		getcirclenumber = Maingamemanager.GetComponent<maingamemanager>();
+		mainmanagerscript = Maingamemanager.GetComponent<maingamemanager>();
 	}
 	
 	// Update is called once per frame
 	void Update () {
         // On the fail screen each circle moves off screen and is destroyed, which takes effect at
         // the end of the frame.
-        if (getcirclenumber.cleanremaincircle)
+        if (mainmanagerscript.cleanremaincircle)
         {
             Vector3 tempposition = transform.position;
             tempposition.x = -3000;
@@ -107,7 +107,7 @@ public class randommove : MonoBehaviour
 
 	void OnMouseDown(){
 		// oneclick allows a single tap per level. Level end, Retry and Continue set it again.
-		if (getcirclenumber.oneclick) {
+		if (mainmanagerscript.oneclick) {
             if (attacck)
             {
                 attacck = false;
@@ -117,7 +117,7 @@ public class randommove : MonoBehaviour
                 attacck = true;
                 m_audio.PlayOneShot(m_ripple);
             }
-			getcirclenumber.oneclick = false;
+			mainmanagerscript.oneclick = false;
 		}
 	}
 
@@ -125,10 +125,10 @@ public class randommove : MonoBehaviour
 		if (attacck) {
 			Vector3 tempscale = transform.localScale;
 			// Growth per frame is 2.5 - 0.11 * level: 2.39 at level 1 and 0.3 at level 20.
-			tempscale.x += 2.5f - getcirclenumber.gamelevel * 0.11f;
-			tempscale.y += 2.5f - getcirclenumber.gamelevel * 0.11f;
+			tempscale.x += 2.5f - mainmanagerscript.gamelevel * 0.11f;
+			tempscale.y += 2.5f - mainmanagerscript.gamelevel * 0.11f;
 			// Starts the livetime countdown in maingamemanager.
-			getcirclenumber.circleactive = true;
+			mainmanagerscript.circleactive = true;
 
 			transform.localScale = tempscale;
 
@@ -157,7 +157,7 @@ public class randommove : MonoBehaviour
 
 		if (destroytime < 0) {
 			Destroy (gameObject);
-			getcirclenumber.destroycircle++;
+			mainmanagerscript.destroycircle++;
 		}
 
 
@@ -173,7 +173,7 @@ public class randommove : MonoBehaviour
             if (!otherattack.attacck)
             {
                 otherattack.attacck = true;
-                getcirclenumber.livetime = getcirclenumber.livetimerecord;
+                mainmanagerscript.livetime = mainmanagerscript.livetimerecord;
                 m_audio.PlayOneShot(m_ripple);
             }
         }
@@ -184,7 +184,7 @@ public class randommove : MonoBehaviour
 			otherattack = other.GetComponent<randommove> ();
 			if (!otherattack.attacck) {
 				otherattack.attacck = true;
-				getcirclenumber.livetime = getcirclenumber.livetimerecord;
+				mainmanagerscript.livetime = mainmanagerscript.livetimerecord;
                 m_audio.PlayOneShot(m_ripple);
             }
         }
