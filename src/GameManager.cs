@@ -136,7 +136,7 @@ public class GameManager : MonoBehaviour
 			GUI.color = Color.yellow;
 			GUI.Box (new Rect (Screen.width / 2 - 150 * Screen.height / baseHeight, (Screen.height / 2) - 110 * Screen.height / baseHeight, 300 * Screen.height / baseHeight, 50 * Screen.height / baseHeight), "High Score : " + hiscore.ToString ());
 			GUI.Box (new Rect (Screen.width / 2 - 150 * Screen.height / baseHeight, (Screen.height / 2) - 45 * Screen.height / baseHeight, 300 * Screen.height / baseHeight, 50 * Screen.height / baseHeight), "Your Score : " + Score.ToString ());
-			GUI.skin.label.fontSize = (int)(30 * Screen.height / baseHeight);
+			GUI.skin.label.fontSize = (int)(fontSize * Screen.height / baseHeight);
 			GUI.color = Color.green;
 			GUI.Label (new Rect (Screen.width / 2 - 150 * Screen.height / baseHeight, Screen.height / 2 + 10 * Screen.height / baseHeight, 600 * Screen.height / baseHeight, 140 * Screen.height / baseHeight), "  You Fail~（￣▽￣）");
 			GUI.color = Color.yellow;
@@ -189,7 +189,7 @@ public class GameManager : MonoBehaviour
 		// maingamemanager clears firststart when the first level spawns, so this notice shows only
 		// before then.
 		if (firststart) {
-			GUI.skin.label.fontSize = (int)(30 * Screen.height / baseHeight);
+			GUI.skin.label.fontSize = (int)(fontSize * Screen.height / baseHeight);
 			GUI.color = Color.cyan;
 			GUI.Label (new Rect (Screen.width / 2 - 250 * Screen.height / baseHeight, Screen.height / 2 + 50 * Screen.height / baseHeight, 500 * Screen.height / baseHeight, 400 * Screen.height / baseHeight), "This nonprofit game is made for program practice only. Any images, musics, sound effects or other elements belong to their copyright owners. If anythings invade your right, please inform me. ");
 		}
